@@ -1,0 +1,4 @@
+namespace Elnebex.Lib.Objects.Api
+{
+    public record Empty;
+}
