@@ -42,11 +42,11 @@ public class ElnebexEntry
         return bool.Parse(str);
     }
 
-    public bool HasMeta(params string[] key)
+    public bool HasMeta(params string[] keys)
     {
         if (Meta == null)
             return false;
-        foreach (var k in key)
+        foreach (var k in keys)
         {
             if (!Meta.ContainsKey(k))
                 return false;
